@@ -466,8 +466,7 @@ namespace WelteVia
 
             Bitmap qrCodeImage = qrCode.GetGraphic(7);
 
-            var qrCodeLocalPath = (Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)
-                       + "\\QRCOde");
+            var qrCodeLocalPath = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "QRCOde");
 
 
 
@@ -494,8 +493,7 @@ namespace WelteVia
 
             Bitmap qrCodeImage = qrCode.GetGraphic(7);
 
-            var qrCodeLocalPath = (Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)
-                       + "\\QRCOde");
+            var qrCodeLocalPath = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "QRCOde");
 
 
 
