@@ -176,6 +176,7 @@ namespace WelteVia
                         revmaxresponse.Close();
 
                         //Save the Z Dumps into the ZREPORT dir.
+                        System.IO.Directory.CreateDirectory(WorkingPath.ToString() + "\\ZREPORT");
 
                         string StrZReportPath= WorkingPath.ToString() + "\\ZREPORT\\Z_ELDENIARev"+ System.DateTime.Now.ToString("yyyy-MM-dd-HH-mm-ss") + ".json";
                         System.IO.StreamWriter revmaxzreadresponse = new System.IO.StreamWriter(StrZReportPath);
@@ -307,6 +308,7 @@ namespace WelteVia
                 String WorkingPath = WorkingDir.ToString(); 
 
                 DirectoryInfo dir = new DirectoryInfo(WorkingDir.ToString() + "\\ZREPORT");
+                dir.Create();
 
                 // Get all files that start with "Z_ELDENIARev"
                 System.IO.FileInfo[] files = dir.GetFiles("Z_ELDENIARev*" + ZreadDate.ToString("yyyy-MM-dd") + "*.json");

@@ -74,6 +74,7 @@ namespace RevMaxVer3.Tests
         {
             PointOfSale.ZRead();
             PointOfSale.Sale("SALE", "115.00", "115", "15");
+            Directory.Delete(PointOfSale.PathOf("ZREPORT"), true);
 
             string response = string.Join(Environment.NewLine, PointOfSale.Run("ZREAD", "15%"));
 
@@ -88,6 +89,9 @@ namespace RevMaxVer3.Tests
         [Fact]
         public void ZReadReprint_OfADayWithNoReport_PrintsTheNotice()
         {
+            File.Delete(PointOfSale.PathOf("WelteViaZRead1.txt"));
+            if (Directory.Exists(PointOfSale.PathOf("ZREPORT"))) Directory.Delete(PointOfSale.PathOf("ZREPORT"), true);
+
             PointOfSale.Run("ZREADREPRINT", "2001-01-01", "15%");
 
             Assert.Contains("No Z Report was done on this date", File.ReadAllLines(PointOfSale.PathOf("WelteViaZRead1.txt")));
