@@ -45,8 +45,9 @@ namespace WelteVia
 
         /// <summary>
         /// Every outcome ends with the request file being deleted, so the same request is never
-        /// processed twice. If any exception is thrown first, the file stays in place and the next
-        /// call tries it again.
+        /// processed twice. A sale, return or Z read deletes it as soon as the device has answered.
+        /// If an exception is thrown before that, the file stays in place and the next call tries
+        /// it again.
         /// </summary>
         internal void RevMaxAction()
         {
@@ -106,9 +107,13 @@ namespace WelteVia
 
                         }
 
+                        // The device has taken the receipt, so the request must not be sent again.
+                        revmaxrequest.Close();
+                        System.IO.File.Delete(strRrevmaxRequest);
+
                         // If the reply cannot be parsed, the exception escapes before any response
-                        // file is written. The caller then sees no new response, and the request
-                        // stays to be retried.
+                        // file is written. The caller then sees no new response, and the request,
+                        // already deleted, is not retried.
                         TransactionResponse responsedata = new TransactionResponse() { Success = false }; //Success Defaults to false so that if subsequent code causes an error, the default returned to calling app is failure
                         responsedata.TransactionMResponse = JsonConvert.DeserializeObject<TransactionMResponse>(responseresult);
 
@@ -161,6 +166,10 @@ namespace WelteVia
                     }
                     else if (Action.Equals("ZREAD"))
                     {
+                        // For ZREAD the tax rate comes on the line after the action. It is printed
+                        // as given and never parsed.
+                        string StrTaxAmount = revmaxrequest.ReadLine();
+
                         // The raw Z report JSON becomes the response. A second copy is saved with
                         // a timestamp, so a later print or reprint can find it by date.
                         String strZreadResponsePath = WorkingPath + "\\WelteViaResponse.txt";
@@ -170,6 +179,10 @@ namespace WelteVia
 
                         //Write Response
                         String responseresult = new RevmaxAPI.Revmaxlib().ZReport();
+
+                        // The device has closed its day, so the request must not be sent again.
+                        revmaxrequest.Close();
+                        System.IO.File.Delete(strRrevmaxRequest);
 
 
                         revmaxresponse.WriteLine(responseresult); 
@@ -189,9 +202,6 @@ namespace WelteVia
                         //Do the Zread file print dump
 
                         DateTime ZReadDate = DateTime.Today;
-                        // For ZREAD the tax rate comes on the line after the action. It is printed
-                        // as given and never parsed.
-                        string StrTaxAmount = revmaxrequest.ReadLine();
 
                         //PrintZReadFileDumps
                         PrintZreadFileDumps(ZReadDate, StrTaxAmount.ToString());

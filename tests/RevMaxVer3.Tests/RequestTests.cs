@@ -87,6 +87,14 @@ namespace RevMaxVer3.Tests
         }
 
         [Fact]
+        public void ZRead_ThatFailsAfterTheDeviceAnswered_IsNotSentAgain()
+        {
+            PointOfSale.Run("ZREAD");
+
+            Assert.False(File.Exists(PointOfSale.PathOf("WelteViaRequest.txt")));
+        }
+
+        [Fact]
         public void ZReadReprint_OfADayWithNoReport_PrintsTheNotice()
         {
             File.Delete(PointOfSale.PathOf("WelteViaZRead1.txt"));
