@@ -51,6 +51,7 @@ namespace WelteVia
         /// </summary>
         internal void RevMaxAction()
         {
+            System.IO.StreamReader revmaxrequest = null;
             try
             {
                 string WorkingDir = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
@@ -62,7 +63,7 @@ namespace WelteVia
 
                 if (System.IO.File.Exists(strRrevmaxRequest))
                 {
-                    System.IO.StreamReader revmaxrequest = new System.IO.StreamReader(strRrevmaxRequest);
+                    revmaxrequest = new System.IO.StreamReader(strRrevmaxRequest);
 
                     Action = revmaxrequest.ReadLine();
 
@@ -121,38 +122,40 @@ namespace WelteVia
                         String strResponsePath = WorkingPath + "\\WelteViaResponse.txt";
 
                         //Save Response
-                        System.IO.StreamWriter revmaxresponse = new System.IO.StreamWriter(strResponsePath);
-
-                        //Write Response
-
-                        if (responsedata.TransactionMResponse.QRcode.Length > 0)
+                        using (System.IO.StreamWriter revmaxresponse = new System.IO.StreamWriter(strResponsePath))
                         {
-                            // On success the reply has five lines in this order: device ID, fiscal
-                            // day, receipt counter, global receipt number and QR text. The calling
-                            // app reads them by position.
-                            revmaxresponse.WriteLine(responsedata.TransactionMResponse.DeviceID.ToString());
-                            revmaxresponse.WriteLine(responsedata.TransactionMResponse.FiscalDay.ToString());
-                            revmaxresponse.WriteLine(responsedata.TransactionMResponse.Data.receipt.receiptCounter.ToString());
-                            revmaxresponse.WriteLine(responsedata.TransactionMResponse.Data.receipt.receiptGlobalNo.ToString());
 
-                            revmaxresponse.WriteLine(responsedata.TransactionMResponse.QRcode.ToString());
-                    }
-                        else
-                        {
-                            // On failure the four numeric lines are written as "0" and the device
-                            // message goes in the fifth line. The calling app can tell a failure
-                            // from the zeros without changing how it parses the file.
-                            revmaxresponse.WriteLine("0");
-                            revmaxresponse.WriteLine("0");
+                            //Write Response
 
-                            revmaxresponse.WriteLine("0");
+                            if (responsedata.TransactionMResponse.QRcode.Length > 0)
+                            {
+                                // On success the reply has five lines in this order: device ID, fiscal
+                                // day, receipt counter, global receipt number and QR text. The calling
+                                // app reads them by position.
+                                revmaxresponse.WriteLine(responsedata.TransactionMResponse.DeviceID.ToString());
+                                revmaxresponse.WriteLine(responsedata.TransactionMResponse.FiscalDay.ToString());
+                                revmaxresponse.WriteLine(responsedata.TransactionMResponse.Data.receipt.receiptCounter.ToString());
+                                revmaxresponse.WriteLine(responsedata.TransactionMResponse.Data.receipt.receiptGlobalNo.ToString());
 
-                            revmaxresponse.WriteLine("0");
+                                revmaxresponse.WriteLine(responsedata.TransactionMResponse.QRcode.ToString());
+                        }
+                            else
+                            {
+                                // On failure the four numeric lines are written as "0" and the device
+                                // message goes in the fifth line. The calling app can tell a failure
+                                // from the zeros without changing how it parses the file.
+                                revmaxresponse.WriteLine("0");
+                                revmaxresponse.WriteLine("0");
 
-                            revmaxresponse.WriteLine(responsedata.TransactionMResponse.Message.ToString());
-                    }
+                                revmaxresponse.WriteLine("0");
 
-                        revmaxresponse.Close();
+                                revmaxresponse.WriteLine("0");
+
+                                revmaxresponse.WriteLine(responsedata.TransactionMResponse.Message.ToString());
+                        }
+
+                            revmaxresponse.Close();
+                        }
 
                         // responsedata is never null at this point. A reply with an empty QR
                         // string still reaches the QR generator.
@@ -298,6 +301,12 @@ namespace WelteVia
                 errorlog.WriteLine(ex.ToString());
                 errorlog.Close();
 
+            }
+            finally
+            {
+                // The request file is closed even when an exception was thrown, so the calling app
+                // can rewrite or delete it.
+                revmaxrequest?.Close();
             }
 
         }
@@ -490,6 +499,10 @@ namespace WelteVia
             var fileName = Path.Combine(qrCodeLocalPath, "WelteViaResponseQRCode.jpeg");
 
             qrCodeImage.Save(fileName, System.Drawing.Imaging.ImageFormat.Jpeg);
+            qrCodeImage.Dispose();
+            qrCode.Dispose();
+            qrCodeData.Dispose();
+            qrGenerator.Dispose();
         }
 
         /// <summary>
@@ -517,6 +530,10 @@ namespace WelteVia
             var fileName = Path.Combine(qrCodeLocalPath, "WelteViaResponseQRCode.jpeg");
 
             qrCodeImage.Save(fileName, System.Drawing.Imaging.ImageFormat.Jpeg);
+            qrCodeImage.Dispose();
+            qrCode.Dispose();
+            qrCodeData.Dispose();
+            qrGenerator.Dispose();
 
         }
 

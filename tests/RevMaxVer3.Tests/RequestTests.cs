@@ -131,6 +131,7 @@ namespace RevMaxVer3.Tests
 
             Assert.Contains("NullReferenceException", File.ReadAllText(PointOfSale.PathOf("WelteViaError.txt")));
             Assert.True(File.Exists(PointOfSale.PathOf("WelteViaRequest.txt")));
+            File.WriteAllText(PointOfSale.PathOf("WelteViaRequest.txt"), "");
             File.Delete(PointOfSale.PathOf("WelteViaRequest.txt"));
         }
     }
