@@ -55,11 +55,10 @@ namespace WelteVia
             try
             {
                 string WorkingDir = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
-                String WorkingPath = WorkingDir.ToString();                 
                 // Every path here is built from the executable's own folder, not from the current
                 // directory. This lets the calling app and this helper share files, whatever
                 // directory the helper was started from.
-                String strRrevmaxRequest = WorkingDir.ToString()  + "\\WelteViaRequest.txt";
+                String strRrevmaxRequest = WorkingDir + "\\WelteViaRequest.txt";
 
                 if (System.IO.File.Exists(strRrevmaxRequest))
                 {
@@ -119,7 +118,7 @@ namespace WelteVia
                         responsedata.TransactionMResponse = JsonConvert.DeserializeObject<TransactionMResponse>(responseresult);
 
 
-                        String strResponsePath = WorkingPath + "\\WelteViaResponse.txt";
+                        String strResponsePath = WorkingDir + "\\WelteViaResponse.txt";
 
                         //Save Response
                         using (System.IO.StreamWriter revmaxresponse = new System.IO.StreamWriter(strResponsePath))
@@ -175,7 +174,7 @@ namespace WelteVia
 
                         // The raw Z report JSON becomes the response. A second copy is saved with
                         // a timestamp, so a later print or reprint can find it by date.
-                        String strZreadResponsePath = WorkingPath + "\\WelteViaResponse.txt";
+                        String strZreadResponsePath = WorkingDir + "\\WelteViaResponse.txt";
 
                         //Save Response
                         System.IO.StreamWriter revmaxresponse = new System.IO.StreamWriter(strZreadResponsePath);
@@ -192,9 +191,9 @@ namespace WelteVia
                         revmaxresponse.Close();
 
                         //Save the Z Dumps into the ZREPORT dir.
-                        System.IO.Directory.CreateDirectory(WorkingPath.ToString() + "\\ZREPORT");
+                        System.IO.Directory.CreateDirectory(WorkingDir + "\\ZREPORT");
 
-                        string StrZReportPath= WorkingPath.ToString() + "\\ZREPORT\\Z_ELDENIARev"+ System.DateTime.Now.ToString("yyyy-MM-dd-HH-mm-ss") + ".json";
+                        string StrZReportPath= WorkingDir + "\\ZREPORT\\Z_ELDENIARev"+ System.DateTime.Now.ToString("yyyy-MM-dd-HH-mm-ss") + ".json";
                         System.IO.StreamWriter revmaxzreadresponse = new System.IO.StreamWriter(StrZReportPath);
                         revmaxzreadresponse.WriteLine(responseresult);
                         revmaxzreadresponse.Close();
@@ -236,7 +235,7 @@ namespace WelteVia
 
                         //Return the Status of the QR
 
-                        String strZreadResponsePath = WorkingPath + "\\WelteViaResponse.txt";
+                        String strZreadResponsePath = WorkingDir + "\\WelteViaResponse.txt";
 
                         //Save Response
                         System.IO.StreamWriter revmaxresponse = new System.IO.StreamWriter(strZreadResponsePath);
@@ -253,7 +252,7 @@ namespace WelteVia
                         // This branch returns the card details as the device gives them.
                         string responseresult = new RevmaxAPI.Revmaxlib().GetCardDetails();
 
-                        String strZreadResponsePath = WorkingPath + "\\WelteViaResponse.txt";
+                        String strZreadResponsePath = WorkingDir + "\\WelteViaResponse.txt";
 
                         //Save Response
                         System.IO.StreamWriter revmaxgetcarddetail = new System.IO.StreamWriter(strZreadResponsePath);
@@ -280,8 +279,7 @@ namespace WelteVia
                 {
 
                     string WorkingDir = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
-                    String WorkingPath = WorkingDir.ToString();
-                    String strErrorlogPath = WorkingDir.ToString() + "\\WelteViaError.txt";
+                    String strErrorlogPath = WorkingDir + "\\WelteViaError.txt";
 
                     // The error log is overwritten each time, so it holds only the most recent
                     // error.
@@ -294,8 +292,7 @@ namespace WelteVia
             {
 
                 string WorkingDir = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
-                String WorkingPath = WorkingDir.ToString();
-                String strErrorlogPath = WorkingDir.ToString() + "\\WelteViaError.txt";
+                String strErrorlogPath = WorkingDir + "\\WelteViaError.txt";
 
                 System.IO.StreamWriter errorlog = new System.IO.StreamWriter(strErrorlogPath);
                 errorlog.WriteLine(ex.ToString());
@@ -324,9 +321,8 @@ namespace WelteVia
                 int Zreadcount = 1;
                 bool FileFound = false; 
                 string WorkingDir = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
-                String WorkingPath = WorkingDir.ToString(); 
 
-                DirectoryInfo dir = new DirectoryInfo(WorkingDir.ToString() + "\\ZREPORT");
+                DirectoryInfo dir = new DirectoryInfo(WorkingDir + "\\ZREPORT");
                 dir.Create();
 
                 // Get all files that start with "Z_ELDENIARev"
@@ -334,7 +330,7 @@ namespace WelteVia
                 
                 foreach (System.IO.FileInfo file in files)
                 {
-                    PrintZread(WorkingDir.ToString() + "\\ZREPORT\\" + file.Name, Zreadcount, StrTaxAmount);
+                    PrintZread(WorkingDir + "\\ZREPORT\\" + file.Name, Zreadcount, StrTaxAmount);
                     FileFound = true;
                     Zreadcount++;
                 }
@@ -345,8 +341,7 @@ namespace WelteVia
 
 
                     // Write to WelteViaZread1 for empty Zread as there was no report done on the day.
-                    String WorkingPath2 = WorkingDir.ToString();
-                    String strZreadPath = WorkingPath2.ToString() + "\\WelteViaZRead1.txt";
+                    String strZreadPath = WorkingDir + "\\WelteViaZRead1.txt";
 
                     System.IO.StreamWriter revmaxzread = new System.IO.StreamWriter(strZreadPath);
 
@@ -363,8 +358,7 @@ namespace WelteVia
             {
 
                 string WorkingDir = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
-                String WorkingPath = WorkingDir.ToString();
-                String strErrorlogPath = WorkingDir.ToString() + "\\WelteViaError.txt";
+                String strErrorlogPath = WorkingDir + "\\WelteViaError.txt";
 
                 System.IO.StreamWriter errorlog = new System.IO.StreamWriter(strErrorlogPath);
                 errorlog.WriteLine(ex.ToString());
@@ -403,8 +397,7 @@ namespace WelteVia
                     //Then print Zread
 
                     //Save Response
-                    String WorkingPath = WorkingDir.ToString();
-                    String strZreadPath = WorkingPath.ToString() + "\\WelteViaZRead" + FileNo.ToString() + ".txt";
+                    String strZreadPath = WorkingDir + "\\WelteViaZRead" + FileNo.ToString() + ".txt";
 
                     System.IO.StreamWriter revmaxzread = new System.IO.StreamWriter(strZreadPath);
 
@@ -462,8 +455,7 @@ namespace WelteVia
             {
 
                 string WorkingDir = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
-                String WorkingPath = WorkingDir.ToString();
-                String strErrorlogPath = WorkingDir.ToString() + "\\WelteViaError.txt";
+                String strErrorlogPath = WorkingDir + "\\WelteViaError.txt";
 
                 System.IO.StreamWriter errorlog = new System.IO.StreamWriter(strErrorlogPath);
                 errorlog.WriteLine(ex.ToString());
