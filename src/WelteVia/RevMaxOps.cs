@@ -431,13 +431,13 @@ namespace WelteVia
                     revmaxzread.WriteLine("VATRATE        " + StrTaxAmount);
                     // The device sends amounts in cents, so dividing by 100 gives the currency
                     // amount. For example, "123456" becomes "1,234.56".
-                    revmaxzread.WriteLine("NETTAMOUNT     " + (((double)Double.Parse(revMaxZReportResponse.Data.ZREPORTS[0].VATTOTALS[0].NETTAMOUNT))/100.00).ToString("###,###,###,###,##0.00"));
+                    revmaxzread.WriteLine("NETTAMOUNT     " + (Double.Parse(revMaxZReportResponse.Data.ZREPORTS[0].VATTOTALS[0].NETTAMOUNT) / 100.00).ToString("###,###,###,###,##0.00"));
                     double taxAmounttxt = 0;
                     // A missing tax amount prints as 0.00. A missing net amount, by contrast,
                     // throws.
                     if (revMaxZReportResponse.Data.ZREPORTS[0].VATTOTALS[0].TAXAMOUNT != null)
                     {
-                        taxAmounttxt = (((double)Double.Parse(revMaxZReportResponse.Data.ZREPORTS[0].VATTOTALS[0].TAXAMOUNT.ToString()))/100.00);
+                        taxAmounttxt = Double.Parse(revMaxZReportResponse.Data.ZREPORTS[0].VATTOTALS[0].TAXAMOUNT) / 100.00;
                     }
 
                     revmaxzread.WriteLine("TAX AMOUNT     " + taxAmounttxt.ToString("###,###,###,###,##0.00"));
