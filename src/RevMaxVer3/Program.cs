@@ -19,9 +19,8 @@ namespace RevMaxVer3
             }
             else
             {
-                int SkyIs = 1;
                 // This loop has no delay between passes, so it keeps checking for a request file.
-                while (SkyIs == 1)
+                while (true)
                 {
                     RevMaxOps revmaxops = new RevMaxOps();
                     revmaxops.RevMaxAction();
