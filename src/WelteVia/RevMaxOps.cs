@@ -170,7 +170,7 @@ namespace WelteVia
                     {
                         // For ZREAD the tax rate comes on the line after the action. It is printed
                         // as given and never parsed.
-                        string StrTaxAmount = revmaxrequest.ReadLine();
+                        string StrTaxRate = revmaxrequest.ReadLine();
 
                         // The raw Z report JSON becomes the response. A second copy is saved with
                         // a timestamp, so a later print or reprint can find it by date.
@@ -206,7 +206,7 @@ namespace WelteVia
                         DateTime ZReadDate = DateTime.Today;
 
                         //PrintZReadFileDumps
-                        PrintZreadFileDumps(ZReadDate, StrTaxAmount.ToString());
+                        PrintZreadFileDumps(ZReadDate, StrTaxRate.ToString());
 
 
                     }
@@ -219,10 +219,10 @@ namespace WelteVia
                         DateTime ZReadDate = DateTime.Parse(revmaxrequest.ReadLine());
                         // The reprint request gives a date on line two, parsed with the current
                         // culture, and the tax-rate text on line three.
-                        string StrTaxAmount = revmaxrequest.ReadLine();
+                        string StrTaxRate = revmaxrequest.ReadLine();
 
                         //PrintZReadFileDumps
-                        PrintZreadFileDumps(ZReadDate, StrTaxAmount.ToString());
+                        PrintZreadFileDumps(ZReadDate, StrTaxRate.ToString());
 
                     }
                     else if (Action.Equals("QRCODE"))
@@ -235,10 +235,10 @@ namespace WelteVia
 
                         //Return the Status of the QR
 
-                        String strZreadResponsePath = WorkingDir + "\\WelteViaResponse.txt";
+                        String strResponsePath = WorkingDir + "\\WelteViaResponse.txt";
 
                         //Save Response
-                        System.IO.StreamWriter revmaxresponse = new System.IO.StreamWriter(strZreadResponsePath);
+                        System.IO.StreamWriter revmaxresponse = new System.IO.StreamWriter(strResponsePath);
                         //Write Response
                         revmaxresponse.WriteLine("QRCODE Successful");
                         revmaxresponse.Close();
@@ -252,10 +252,10 @@ namespace WelteVia
                         // This branch returns the card details as the device gives them.
                         string responseresult = new RevmaxAPI.Revmaxlib().GetCardDetails();
 
-                        String strZreadResponsePath = WorkingDir + "\\WelteViaResponse.txt";
+                        String strResponsePath = WorkingDir + "\\WelteViaResponse.txt";
 
                         //Save Response
-                        System.IO.StreamWriter revmaxgetcarddetail = new System.IO.StreamWriter(strZreadResponsePath);
+                        System.IO.StreamWriter revmaxgetcarddetail = new System.IO.StreamWriter(strResponsePath);
 
                         //Write Response
                         revmaxgetcarddetail.WriteLine(responseresult);
@@ -312,7 +312,7 @@ namespace WelteVia
         /// Prints every Z report saved on the given date, in the order the files are found. The
         /// first goes to WelteViaZRead1.txt, the second to WelteViaZRead2.txt, and so on.
         /// </summary>
-        public void PrintZreadFileDumps(DateTime ZreadDate, string StrTaxAmount)
+        public void PrintZreadFileDumps(DateTime ZreadDate, string StrTaxRate)
         {
 
             try
@@ -330,7 +330,7 @@ namespace WelteVia
                 
                 foreach (System.IO.FileInfo file in files)
                 {
-                    PrintZread(WorkingDir + "\\ZREPORT\\" + file.Name, Zreadcount, StrTaxAmount);
+                    PrintZread(WorkingDir + "\\ZREPORT\\" + file.Name, Zreadcount, StrTaxRate);
                     FileFound = true;
                     Zreadcount++;
                 }
@@ -371,7 +371,7 @@ namespace WelteVia
         /// Turns one saved Z report into a fixed-width text printout. Only the first report in the
         /// file and its first VAT total are used.
         /// </summary>
-        public void PrintZread(String FileName, int FileNo, string StrTaxAmount)
+        public void PrintZread(String FileName, int FileNo, string StrTaxRate)
         {
             try
             {
@@ -416,11 +416,11 @@ namespace WelteVia
                     // TIME is expected as HHmm with no separator. For example, "1435" becomes
                     // "14:35". A string shorter than four characters throws, and the error is
                     // logged.
-                    string ReceiptDate2 = DateTime.Parse(revMaxZReportResponse.Data.ZREPORTS[0].DATE).ToString("dd/MM/yyyy") + " " + revMaxZReportResponse.Data.ZREPORTS[0].TIME.Substring(0, 2) + ":" + revMaxZReportResponse.Data.ZREPORTS[0].TIME.Substring(2, 2);
+                    string ZReportDate = DateTime.Parse(revMaxZReportResponse.Data.ZREPORTS[0].DATE).ToString("dd/MM/yyyy") + " " + revMaxZReportResponse.Data.ZREPORTS[0].TIME.Substring(0, 2) + ":" + revMaxZReportResponse.Data.ZREPORTS[0].TIME.Substring(2, 2);
 
 
                     revmaxzread.WriteLine("----------------------------------------");
-                    revmaxzread.WriteLine("Date : " + ReceiptDate2);
+                    revmaxzread.WriteLine("Date : " + ZReportDate);
 
                     revmaxzread.WriteLine("----------------------------------------");
                     revmaxzread.WriteLine("ZRead No: " + revMaxZReportResponse.Data.ZREPORTS[0].Znumber);
@@ -428,21 +428,21 @@ namespace WelteVia
 
                     revmaxzread.WriteLine(revMaxZReportResponse.Data.ZREPORTS[0].CURRENCY);
 
-                    revmaxzread.WriteLine("VATRATE        " + StrTaxAmount);
+                    revmaxzread.WriteLine("VATRATE        " + StrTaxRate);
                     // The device sends amounts in cents, so dividing by 100 gives the currency
                     // amount. For example, "123456" becomes "1,234.56".
                     revmaxzread.WriteLine("NETTAMOUNT     " + (Double.Parse(revMaxZReportResponse.Data.ZREPORTS[0].VATTOTALS[0].NETTAMOUNT) / 100.00).ToString("###,###,###,###,##0.00"));
-                    double taxAmounttxt = 0;
+                    double taxAmount = 0;
                     // A missing tax amount prints as 0.00. A missing net amount, by contrast,
                     // throws.
                     if (revMaxZReportResponse.Data.ZREPORTS[0].VATTOTALS[0].TAXAMOUNT != null)
                     {
-                        taxAmounttxt = Double.Parse(revMaxZReportResponse.Data.ZREPORTS[0].VATTOTALS[0].TAXAMOUNT) / 100.00;
+                        taxAmount = Double.Parse(revMaxZReportResponse.Data.ZREPORTS[0].VATTOTALS[0].TAXAMOUNT) / 100.00;
                     }
 
-                    revmaxzread.WriteLine("TAX AMOUNT     " + taxAmounttxt.ToString("###,###,###,###,##0.00"));
+                    revmaxzread.WriteLine("TAX AMOUNT     " + taxAmount.ToString("###,###,###,###,##0.00"));
                     revmaxzread.WriteLine("----------------------------------------");
-                    revmaxzread.WriteLine("TOTAL TAX      " + taxAmounttxt.ToString("###,###,###,###,##0.00"));
+                    revmaxzread.WriteLine("TOTAL TAX      " + taxAmount.ToString("###,###,###,###,##0.00"));
 
 
                     revmaxzread.Close();
