@@ -58,11 +58,11 @@ namespace WelteVia
                 // Every path here is built from the executable's own folder, not from the current
                 // directory. This lets the calling app and this helper share files, whatever
                 // directory the helper was started from.
-                String strRrevmaxRequest = WorkingDir + "\\WelteViaRequest.txt";
+                String strRevmaxRequest = WorkingDir + "\\WelteViaRequest.txt";
 
-                if (System.IO.File.Exists(strRrevmaxRequest))
+                if (System.IO.File.Exists(strRevmaxRequest))
                 {
-                    revmaxrequest = new System.IO.StreamReader(strRrevmaxRequest);
+                    revmaxrequest = new System.IO.StreamReader(strRevmaxRequest);
 
                     Action = revmaxrequest.ReadLine();
 
@@ -109,7 +109,7 @@ namespace WelteVia
 
                         // The device has taken the receipt, so the request must not be sent again.
                         revmaxrequest.Close();
-                        System.IO.File.Delete(strRrevmaxRequest);
+                        System.IO.File.Delete(strRevmaxRequest);
 
                         // If the reply cannot be parsed, the exception escapes before any response
                         // file is written. The caller then sees no new response, and the request,
@@ -184,7 +184,7 @@ namespace WelteVia
 
                         // The device has closed its day, so the request must not be sent again.
                         revmaxrequest.Close();
-                        System.IO.File.Delete(strRrevmaxRequest);
+                        System.IO.File.Delete(strRevmaxRequest);
 
 
                         revmaxresponse.WriteLine(responseresult); 
@@ -268,7 +268,7 @@ namespace WelteVia
                     revmaxrequest.Close();
 
                     //Delete the request transactions
-                    System.IO.File.Delete(strRrevmaxRequest);
+                    System.IO.File.Delete(strRevmaxRequest);
                 }
             }
             catch (System.IO.IOException ioex)
