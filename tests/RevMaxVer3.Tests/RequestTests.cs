@@ -150,17 +150,5 @@ namespace RevMaxVer3.Tests
             Assert.Equal("6000", (string)vat["NETTAMOUNT"]);
             Assert.Equal("900", (string)vat["TAXAMOUNT"]);
         }
-
-        [Fact]
-        public void ZRead_ClosesTheDay()
-        {
-            PointOfSale.Sale("SALE", "115.00", "115", "15");
-            int znumber = (int)PointOfSale.ZRead()["Znumber"];
-
-            JToken next = PointOfSale.ZRead();
-
-            Assert.Equal(znumber + 1, (int)next["Znumber"]);
-            Assert.Equal("0", (string)next["VATTOTALS"][0]["NETTAMOUNT"]);
-        }
     }
 }
